@@ -2,7 +2,6 @@ using Volo.Abp.Modularity;
 using Volo.Abp.Authorization;
 using Volo.Abp.Application;
 using Volo.Abp.Localization;
-using Volo.Abp.VirtualFileSystem;
 
 namespace Zalvotia.Ics.PouringOrder
 {

@@ -1,0 +1,16 @@
+using Microsoft.Extensions.DependencyInjection;
+using Volo.Abp.Modularity;
+
+namespace Zalvotia.Ics.PouringOrder
+{
+    /// <summary>
+    /// Shared domain module: registers localization, so that PouringOrderResource texts resolve.
+    /// </summary>
+    public class PouringOrderDomainSharedModule : AbpModule
+    {
+        public override void ConfigureServices(ServiceConfigurationContext context)
+        {
+            context.Services.AddLocalization();
+        }
+    }
+}
