@@ -4,7 +4,7 @@ using Volo.Abp.Modularity;
 namespace Zalvotia.Ics.PouringOrder
 {
     /// <summary>
-    /// Shared domain module: registers localization, so that PouringOrderResource texts resolve.
+    /// Registers localization, so that PouringOrderResource texts resolve.
     /// </summary>
     public class PouringOrderDomainSharedModule : AbpModule
     {

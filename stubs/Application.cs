@@ -1,5 +1,4 @@
-// Stand-in for the package Volo.Abp.Ddd.Application.Contracts, which no registry serves: its
-// module, the DTO bases and the CRUD service interface that this module's contracts use.
+// Stand-in for Volo.Abp.Ddd.Application.Contracts, which no registry serves.
 using System;
 using System.Collections.Generic;
 using System.Threading.Tasks;
@@ -9,7 +8,7 @@ using Volo.Abp.Modularity;
 namespace Volo.Abp.Application
 {
     /// <summary>
-    /// Module of the application contracts layer; it registers nothing of its own.
+    /// Module of the application contracts layer.
     /// </summary>
     public class AbpDddApplicationContractsModule : AbpModule
     {
@@ -19,9 +18,8 @@ namespace Volo.Abp.Application
 namespace Volo.Abp.Application.Dtos
 {
     /// <summary>
-    /// Output of an entity with who created and last modified it, and when.
+    /// Output of an entity with its audit fields.
     /// </summary>
-    [Serializable]
     public class FullAuditedEntityDto<TKey>
     {
         public TKey Id { get; set; }
@@ -32,9 +30,8 @@ namespace Volo.Abp.Application.Dtos
     }
 
     /// <summary>
-    /// Input of a list: how many items to skip, how many to return and how to sort them.
+    /// Paging and sorting input of a list.
     /// </summary>
-    [Serializable]
     public class PagedAndSortedResultRequestDto
     {
         public int SkipCount { get; set; }
@@ -45,7 +42,6 @@ namespace Volo.Abp.Application.Dtos
     /// <summary>
     /// One page of a list, with the count of the whole list.
     /// </summary>
-    [Serializable]
     public class PagedResultDto<T>
     {
         public long TotalCount { get; set; }
@@ -58,7 +54,7 @@ namespace Volo.Abp.Application.Services
     /// <summary>
     /// Get, list, create, update and delete of one kind of entity.
     /// </summary>
-    public interface ICrudAppService<TEntityDto, in TKey, in TGetListInput, in TCreateInput, in TUpdateInput>
+    public interface ICrudAppService<TEntityDto, TKey, TGetListInput, TCreateInput, TUpdateInput>
     {
         Task<TEntityDto> GetAsync(TKey id);
         Task<PagedResultDto<TEntityDto>> GetListAsync(TGetListInput input);

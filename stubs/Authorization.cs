@@ -1,5 +1,4 @@
-// Stand-in for the package Volo.Abp.Authorization, which no registry serves: permission
-// definitions, the manager that holds them, and one ASP.NET Core policy for each permission.
+// Stand-in for Volo.Abp.Authorization, which no registry serves.
 using System.Collections.Generic;
 using System.Linq;
 using Microsoft.AspNetCore.Authorization;
@@ -12,17 +11,16 @@ using Volo.Abp.Modularity;
 namespace Volo.Abp.Authorization.Permissions
 {
     /// <summary>
-    /// Base of the classes that define permissions. Conventional registration exposes each one as
-    /// this type too, so that the manager finds every provider of a loaded module.
+    /// Base of the permission definers, each registered as this type too.
     /// </summary>
-    [ExposeServices(typeof(PermissionDefinitionProvider), IncludeSelf = true)]
+    [ExposeServices(typeof(PermissionDefinitionProvider))]
     public abstract class PermissionDefinitionProvider : ITransientDependency
     {
         public abstract void Define(IPermissionDefinitionContext context);
     }
 
     /// <summary>
-    /// What a provider adds its permission groups to.
+    /// What providers add groups to.
     /// </summary>
     public interface IPermissionDefinitionContext
     {
@@ -36,7 +34,7 @@ namespace Volo.Abp.Authorization.Permissions
     {
         public string Name { get; init; }
         public LocalizableString DisplayName { get; init; }
-        public List<PermissionDefinition> Permissions { get; } = new List<PermissionDefinition>();
+        public List<PermissionDefinition> Permissions { get; } = new();
 
         public PermissionDefinition AddPermission(string name, LocalizableString displayName)
         {
@@ -53,7 +51,7 @@ namespace Volo.Abp.Authorization.Permissions
         public string Name { get; init; }
         public LocalizableString DisplayName { get; init; }
         public PermissionDefinition Parent { get; init; }
-        public List<PermissionDefinition> Children { get; } = new List<PermissionDefinition>();
+        public List<PermissionDefinition> Children { get; } = new();
 
         public PermissionDefinition AddChild(string name, LocalizableString displayName)
         {
@@ -63,7 +61,7 @@ namespace Volo.Abp.Authorization.Permissions
     }
 
     /// <summary>
-    /// Runs every provider's Define once and holds the groups that they add.
+    /// Runs every provider's Define once and holds the groups.
     /// </summary>
     public class PermissionDefinitionManager : IPermissionDefinitionContext, ISingletonDependency
     {
@@ -75,7 +73,7 @@ namespace Volo.Abp.Authorization.Permissions
             }
         }
 
-        public List<PermissionGroupDefinition> Groups { get; } = new List<PermissionGroupDefinition>();
+        public List<PermissionGroupDefinition> Groups { get; } = new();
 
         public PermissionGroupDefinition AddGroup(string name, LocalizableString displayName)
         {
@@ -83,23 +81,15 @@ namespace Volo.Abp.Authorization.Permissions
             return Groups.Last();
         }
 
-        public IEnumerable<PermissionDefinition> GetPermissions()
-        {
-            return Groups.SelectMany(group => group.Permissions).SelectMany(WithChildren);
-        }
-
-        private static IEnumerable<PermissionDefinition> WithChildren(PermissionDefinition permission)
-        {
-            return permission.Children.SelectMany(WithChildren).Prepend(permission);
-        }
+        public IEnumerable<PermissionDefinition> GetPermissions() =>
+            Groups.SelectMany(group => group.Permissions).SelectMany(permission => permission.Children.Prepend(permission));
     }
 }
 
 namespace Volo.Abp.Authorization
 {
     /// <summary>
-    /// Makes each defined permission a policy of the same name, which holds where the signed-in
-    /// user has a permission claim for it and for every permission above it.
+    /// Makes each permission a policy that needs its claim and those of the permissions above it.
     /// </summary>
     public class AbpAuthorizationModule : AbpModule
     {
@@ -107,7 +97,6 @@ namespace Volo.Abp.Authorization
 
         public override void ConfigureServices(ServiceConfigurationContext context)
         {
-            context.Services.AddAuthorization();
             context.Services.AddOptions<AuthorizationOptions>().Configure<PermissionDefinitionManager>((options, manager) =>
             {
                 foreach (var permission in manager.GetPermissions())

@@ -1,7 +1,7 @@
 namespace Zalvotia.Ics.PouringOrder.Localization
 {
     /// <summary>
-    /// Localization resource of this module; its texts are in PouringOrderResource.resx.
+    /// Localization resource; its texts are in PouringOrderResource.resx.
     /// </summary>
     public class PouringOrderResource
     {
