@@ -19,7 +19,8 @@ using static Zalvotia.Ics.PouringOrder.Enums.PouringOrderCheckState;
 namespace Zalvotia.Ics.PouringOrder.Tests
 {
     /// <summary>
-    /// Drives the started program, on a new SQLite file each test, as admin, inspector and clerk.
+    /// Drives the started program, on a new SQLite file each test, as admin (all permissions),
+    /// inspector (the quality ones) and clerk (Create without the record permission above it).
     /// </summary>
     public class PouringOrderTests : IDisposable
     {
@@ -99,7 +100,7 @@ namespace Zalvotia.Ics.PouringOrder.Tests
             await Assert.AllAsync(new[] { "inspector", "clerk" }, async user =>
                 Assert.Equal(Forbidden, (await SendAsync(user, "POST", "", new CreatePouringOrderRecordDto())).StatusCode));
             await ReadAsync<PouringOrderRecordDto>("inspector", "PUT", id + "quality", new UpdatePouringOrderRecordQualityDto { QualityState = Passed });
-            Assert.Equal("0:", await ListAsync("?QueryType=Finished"));
+            Assert.Equal(("0:", "2:B2,A1"), (await ListAsync("?QueryType=Finished"), await ListAsync("?QueryType=Task")));
             Assert.Equal(BadRequest, (await SendAsync("admin", "PUT", id + "security", new UpdatePouringOrderRecordSecurityDto())).StatusCode);
             var order = await ReadAsync<PouringOrderRecordDto>("admin", "PUT", id + "security", new UpdatePouringOrderRecordSecurityDto { SecurityState = Failed, Recipe = "C35" });
 
@@ -107,8 +108,7 @@ namespace Zalvotia.Ics.PouringOrder.Tests
                 (order.QualityState, order.QualityUserId, order.QualityUserName, order.SecurityState, order.Recipe, order.SecurityUserId, order.SecurityUserName));
             Assert.NotNull(order.QualityTime);
 
-            Assert.Equal("1:A1", await ListAsync("?QueryType=Finished"));
-            Assert.Equal("1:B2", await ListAsync("?QueryType=Task"));
+            Assert.Equal(("1:A1", "1:B2"), (await ListAsync("?QueryType=Finished"), await ListAsync("?QueryType=Task")));
         }
 
         [Fact]
