@@ -63,9 +63,11 @@ namespace Zalvotia.Ics.PouringOrder.Tests
             var manager = _factory.Services.GetRequiredService<PermissionDefinitionManager>();
             var group = Assert.Single(manager.Groups);
 
-            Assert.Equal("PouringOrder=Pouring orders: PouringOrderRecord=Order records, Create=Create, Update=Edit, Delete=Delete, PouringOrderRecordQuality=Quality checks, Check=Check, "
-                + "PouringOrderRecordSecurity=Safety checks, Check=Check", group.Name + "=" + group.DisplayName.Localize(localizer) + ": " + string.Join(", ", manager.GetPermissions().Select(permission =>
-                    permission.Name.Replace((permission.Parent?.Name ?? group.Name) + ".", "") + "=" + permission.DisplayName.Localize(localizer))));
+            var texts = manager.GetPermissions().Select(permission =>
+                permission.Name.Replace((permission.Parent?.Name ?? group.Name) + ".", "") + "=" + permission.DisplayName.Localize(localizer));
+            Assert.Equal("PouringOrder=Pouring orders: PouringOrderRecord=Order records, Create=Create, Update=Edit, Delete=Delete, "
+                + "PouringOrderRecordQuality=Quality checks, Check=Check, PouringOrderRecordSecurity=Safety checks, Check=Check",
+                group.Name + "=" + group.DisplayName.Localize(localizer) + ": " + string.Join(", ", texts));
             Assert.Equal(manager.GetPermissions().Select(permission => permission.Name).Append(group.Name).Order(), PouringOrderPermissions.GetAll().Order());
         }
 
