@@ -22,10 +22,10 @@ namespace Zalvotia.Ics.PouringOrder.Permissions
             pouringOrderRecordPermission.AddChild(PouringOrderPermissions.PouringOrderRecord.Delete, L("Permission:Delete"));
 
             // 质检与安质权限
-            var recipeQualityPermission = myGroup.AddPermission(PouringOrderPermissions.PouringOrderRecordQuality.Default, L("Permission:PouringOrderRecordQuality"));
-            recipeQualityPermission.AddChild(PouringOrderPermissions.PouringOrderRecordQuality.Check, L("Permission:Check"));
-            var recipeSecurityPermission = myGroup.AddPermission(PouringOrderPermissions.PouringOrderRecordSecurity.Default, L("Permission:PouringOrderRecordSecurity"));
-            recipeSecurityPermission.AddChild(PouringOrderPermissions.PouringOrderRecordSecurity.Check, L("Permission:Check"));
+            var pouringOrderRecordQualityPermission = myGroup.AddPermission(PouringOrderPermissions.PouringOrderRecordQuality.Default, L("Permission:PouringOrderRecordQuality"));
+            pouringOrderRecordQualityPermission.AddChild(PouringOrderPermissions.PouringOrderRecordQuality.Check, L("Permission:Check"));
+            var pouringOrderRecordSecurityPermission = myGroup.AddPermission(PouringOrderPermissions.PouringOrderRecordSecurity.Default, L("Permission:PouringOrderRecordSecurity"));
+            pouringOrderRecordSecurityPermission.AddChild(PouringOrderPermissions.PouringOrderRecordSecurity.Check, L("Permission:Check"));
         }
 
         /// <summary>
